@@ -1,0 +1,46 @@
+using System;
+using System.ComponentModel;
+using System.Data.SqlClient;
+
+using dtsvc.Tables;
+
+namespace dtsvc
+{
+    public class Service
+    {
+        public static void CreateSqlConnection(Table table, RunWorkerCompletedEventHandler WorkerCompletedCallBack,bool Visible = true)
+        {
+            BackgroundWorker worker = new BackgroundWorker();
+            worker.DoWork += Worker_DoWork;
+            worker.RunWorkerCompleted += WorkerCompletedCallBack;
+            worker.RunWorkerAsync(table);
+        }
+
+        private static void Worker_DoWork(object sender, DoWorkEventArgs e)
+        {
+            
+            Table args;
+            args = e.Argument as Table;
+
+            // The connection is stored on the table and disposed when this block ends, so the
+            // completion handler finds it closed.
+            using (SqlConnection Connection = args.Connection = new SqlConnection(args.ConnectionString))
+            {
+                // Open failures end the work without an error, so the handler's Error stays null.
+                try
+                {
+                    args.Connection.Open();
+                }
+                catch (InvalidOperationException)
+                {
+                    return;
+                }
+                catch (SqlException)
+                {
+                    return;
+                }
+            }
+        }
+
+    }
+}
