@@ -19,17 +19,16 @@ namespace dtsvc
         private static void Worker_DoWork(object sender, DoWorkEventArgs e)
         {
             
-            Table args;
-            args = e.Argument as Table;
+            Table table = e.Argument as Table;
 
             // The connection is stored on the table and disposed when this block ends, so the
             // completion handler finds it closed.
-            using (SqlConnection Connection = args.Connection = new SqlConnection(args.ConnectionString))
+            using (SqlConnection Connection = table.Connection = new SqlConnection(table.ConnectionString))
             {
                 // Open failures end the work without an error, so the handler's Error stays null.
                 try
                 {
-                    args.Connection.Open();
+                    table.Connection.Open();
                 }
                 catch (InvalidOperationException)
                 {
