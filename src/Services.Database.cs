@@ -23,7 +23,7 @@ namespace dtsvc
 
             // The connection is stored on the table and disposed when this block ends, so the
             // completion handler finds it closed.
-            using (SqlConnection Connection = table.Connection = new SqlConnection(table.ConnectionString))
+            using (table.Connection = new SqlConnection(table.ConnectionString))
             {
                 // Open failures end the work without an error, so the handler's Error stays null.
                 try
